@@ -8,4 +8,5 @@ namespace PrefPanel
     /// </summary>
     public delegate void AgSelectionChanged(string agServer);
     public delegate List<PluginType> AdvanceLinkClicked(out string[] vpnTemplate, out uint index);
+    public delegate void PluginLabelClicked(string PluginStore, string guid);
 }
