@@ -50,6 +50,7 @@ namespace PrefPanel
       updaterProc.StartInfo.UseShellExecute = true;
       NativeUpdaterHelper.WriteUILog("Starting Updater by client: PrefPanel with cmdLineArgs: " + $" {LaunchUpdateFromTray}");
       updaterProc.Start();
+      updaterProc.Dispose();
     }
 
     private uint CommunicateWithUpdaterService(string serializedUpdateMessage)

@@ -131,7 +131,7 @@ namespace nsPrefPanel
         /// <summary>
         /// Upgrade is in Progress
         /// </summary>
-        public const uint AR_STATUS_PLUGIN_UPGRADED = 0x09 + AR_STATUS_PLUGIN_RUNNING;
+        public const uint AR_STATUS_PLUGIN_UPGRADED = 0x0A + AR_STATUS_PLUGIN_RUNNING;
 
         /// <summary>
         /// The service is in an unknown error state
