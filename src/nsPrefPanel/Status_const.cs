@@ -69,7 +69,7 @@ namespace nsPrefPanel
     	/// <summary>
     	/// The service is running and sessions are active
     	/// </summary>
-    	public const uint AR_STATUS_PLUGIN_RUNNING_SESSIONS_ACTIVE = AR_STATUS_FAILURE_WITH_PARAMETER;
+    	public const uint AR_STATUS_PLUGIN_RUNNING_SESSIONS_ACTIVE = 2;
     	/// <summary>
     	/// The service is running with secure connection
     	/// to server
@@ -95,19 +95,19 @@ namespace nsPrefPanel
     	/// <summary>
     	/// The service is stopped
     	/// </summary>
-    	public const uint AR_STATUS_PLUGIN_STOPPED = AR_STATUS_SUCCESS_WITH_PARAMETER + AR_STATUS_PLUGIN_RUNNING;
+    	public const uint AR_STATUS_PLUGIN_STOPPED = 0x01 + AR_STATUS_PLUGIN_RUNNING;
     	/// <summary>
     	/// The service is busy
     	/// </summary>
-    	public const uint AR_STATUS_PLUGIN_BUSY = AR_STATUS_FAILURE_WITH_PARAMETER + AR_STATUS_PLUGIN_RUNNING;
+    	public const uint AR_STATUS_PLUGIN_BUSY = 0x02 + AR_STATUS_PLUGIN_RUNNING;
     	/// <summary>
     	/// The service is in an error state
     	/// </summary>
-    	public const uint AR_STATUS_PLUGIN_ERROR = AR_STATUS_UNKNOWN_FAILURE + AR_STATUS_PLUGIN_RUNNING;
+    	public const uint AR_STATUS_PLUGIN_ERROR = 0x03 + AR_STATUS_PLUGIN_RUNNING;
     	/// <summary>
     	/// Service status is currently not available
     	/// </summary>
-    	public const uint AR_STATUS_PLUGIN_STATUS_NOT_AVAILABLE = AR_STATUS_BAD_PARAMETER + AR_STATUS_PLUGIN_RUNNING;
+    	public const uint AR_STATUS_PLUGIN_STATUS_NOT_AVAILABLE = 0x04 + AR_STATUS_PLUGIN_RUNNING;
     	/// <summary>
     	/// The service is offline
     	/// </summary>
