@@ -32,7 +32,7 @@ namespace CWAConfigManager
         /// handle.
         /// </summary>
         [DllImport("kernel32", EntryPoint = "LoadLibrary", CallingConvention = CallingConvention.Winapi, CharSet = CharSet.Ansi, SetLastError = true)]
-        private static extern IntPtr LoadLibrary([MarshalAs(unmanagedType: UnmanagedType.LPStr)] string lpFileName);
+        private static extern IntPtr LoadLibrary([MarshalAs(UnmanagedType.LPStr)] string lpFileName);
 
         /// <summary>
         /// Get processor archtecture
@@ -71,11 +71,9 @@ namespace CWAConfigManager
             string returnPath = String.Empty;
             try
             {
-                string registryPathPrefix = modulePath;
-               
                 // HKLM is read first and HKCU only when the HKLM key is missing. If the HKLM key
                 // exists but has no value for this architecture, HKCU is not consulted.
-                using (RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(registryPathPrefix))
+                using (RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(modulePath))
                 {
                     if (registryKey != null)
                     {
@@ -85,7 +83,7 @@ namespace CWAConfigManager
                     }
                     else
                     {
-                        using (RegistryKey userKey = Registry.CurrentUser.OpenSubKey(registryPathPrefix))
+                        using (RegistryKey userKey = Registry.CurrentUser.OpenSubKey(modulePath))
                         {
                             if (userKey != null)
                                 returnPath = userKey.GetValue(moduelName).ToString();
