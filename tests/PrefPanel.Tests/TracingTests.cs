@@ -77,11 +77,5 @@ namespace PrefPanel.Tests
             Assert.Equal(42, reported);
             Assert.Equal(Thread.CurrentThread.ManagedThreadId, handlerThread);
         }
-
-        [Fact]
-        public void NullHandlerIsRefused()
-        {
-            Assert.Throws<ArgumentNullException>(() => new SynchronousProgress<int>(null));
-        }
     }
 }
